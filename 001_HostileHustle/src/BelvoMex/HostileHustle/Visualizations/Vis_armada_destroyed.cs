@@ -1,0 +1,24 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using Microsoft.Xna.Framework.Net;
+using Microsoft.Xna.Framework.Storage;
+using BelvoMex;
+using BelvoMex.XD_Drawable2D;
+using BelvoMex.XD_Visualization;
+
+namespace HostileHustle.Visualizations
+{
+    public class Vis_armada_destroyed : messageVis
+    {
+        public Vis_armada_destroyed(CalnoNorGame game)
+            : base(game)
+        {
+            this.bg = game.LoadTex("vis\\vis_armada_destroyed");
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace HostileHustle
+{
+    public enum LevelExitType
+    {
+        NextLevel,
+        SaveAndExit,
+        EndGame,
+        RestartLevel,
+        BackToPracticeMenu,
+        BossBeaten
+    }
+}

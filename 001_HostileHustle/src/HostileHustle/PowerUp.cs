@@ -1,0 +1,11 @@
+namespace HostileHustle
+{
+    public enum PowerUp
+    {
+        Multishot,
+        Drone,
+        Laser,
+        BigBoomer,
+        Shield
+    }
+}

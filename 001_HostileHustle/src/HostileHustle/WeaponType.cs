@@ -1,0 +1,11 @@
+namespace HostileHustle
+{
+    public enum WeaponType
+    {
+        Missile,
+        MultiShot,
+        BigBoomer,
+        Laser,
+        LightningStorm
+    }
+}

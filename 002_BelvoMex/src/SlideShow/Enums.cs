@@ -1,0 +1,9 @@
+namespace BelvoMex.SlideShow
+{
+    public enum SlideShowPosition
+    {
+        fullScreen,
+        centered,
+        random
+    }
+}
