@@ -17,13 +17,18 @@ namespace BelvoMex
     {
         playerOnly,
         nonPlayerOnly,
-        playerAndNonPlayer
+        playerAndNonPlayer,
+        NONE = playerAndNonPlayer
     }
 
     public enum CollisionType2D
     {
         none,
-        square
+        square,
+        // other spellings used by the levels: pass-through objects are none, solid ones square
+        NONE = none, None = none, ignore = none, noCollision = none, temporarily_disabled = none,
+        ButtonTakesSpace = none, SoftNoDamage = none, noCollisionButNoTouch = none, triggerOnce = none,
+        NotOnCollision = none, Solid = none, Soft = square
     }
 
     public enum ControlType
@@ -90,7 +95,8 @@ namespace BelvoMex
     {
         left,
         right,
-        center
+        center,
+        Center = center, CENTER = center
     }
 
     public enum TriggerType

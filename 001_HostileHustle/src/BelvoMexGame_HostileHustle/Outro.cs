@@ -5,7 +5,6 @@ using BelvoMex;
 using BelvoMex.Panels;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using BelvoMex.XD_UI;
 
 namespace HostileHustle
 {

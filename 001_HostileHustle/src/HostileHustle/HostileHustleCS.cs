@@ -154,6 +154,7 @@ namespace HostileHustle
         }
         static void runWindows()
         {
+            CalnoNorGame.windowsGameSettings = new WindowsGameSettings();
         }
         static void runXbox()
         {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using BelvoMex;
-using BelvoMex.MenuObjs;
 using BelvoMex.XD_Game2D;
 using BelvoMex.XD_Platformer2D;
 using HostileHustle;

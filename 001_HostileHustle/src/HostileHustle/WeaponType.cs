@@ -6,6 +6,7 @@ namespace HostileHustle
         MultiShot,
         BigBoomer,
         Laser,
-        LightningStorm
+        LightningStorm,
+        None = Missile
     }
 }

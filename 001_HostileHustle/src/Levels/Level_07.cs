@@ -1,6 +1,3 @@
-using HostileHustle.Weapons;
-using HostileHustle.Enemies;
-using HostileHustle.Backgrounds;
 using BelvoMex;
 using BelvoMex.XD_Game2D;
 using Microsoft.Xna.Framework;

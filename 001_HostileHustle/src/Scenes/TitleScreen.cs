@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Storage;
 
 using BelvoMex;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_Input;
 using BelvoMex.XD_Storage;
 using BelvoMex.Panels;
 
@@ -36,7 +35,7 @@ namespace HostileHustle
 			int[] gridPosX = new int[] { 175, 350, 540, 700, 855 };
 			int[] gridPosY = new int[] { 180, 190, 190, 205, 200 };
 
-			titleScreenPanel = new Panel(null, 0, 0, 1280, 854);
+			titleScreenPanel = new Panel((Texture2D)null, 0, 0, 1280, 854, 1, Color.White, 0);
 
 			game.Content.Load<Texture2D>("TitleScreen\\panel_space");
 			space = new Panel(@"TitleScreen\panel_space", 0, 0);

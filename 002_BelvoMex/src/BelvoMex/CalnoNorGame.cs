@@ -25,6 +25,7 @@ namespace BelvoMex
         public static int gameFonts;
         public static bool exitGame;
         public static Player[] player;
+        public static WindowsGameSettings windowsGameSettings;
 
         public CalnoNorGame(string gameName, Vector2 sizeLogical, Vector2 logicalTextureScaleSize, Vector2 sizeDevice, bool isFullScreen)
         {
@@ -238,9 +239,24 @@ namespace BelvoMex
             if (player[0].active)
                 joinResult = true;
             else
-                joinResult = addFirstPlayerXBox();
+                joinResult = addFirstPlayerXBox() || addFirstPlayerKeyboard();
 
             return (joinResult);
+        }
+
+        protected virtual bool addFirstPlayerKeyboard()
+        {
+            if (windowsGameSettings == null)
+                return false;
+            Gpad pad = new KeyboardGpad(this, PlayerIndex.One, windowsGameSettings);
+            if (pad.MenuButtonPressed(false, false) != ButtonPress.Select)
+                return false;
+            player[0] = new Player(this);
+            player[0].active = true;
+            player[0].gpad = pad;
+            activePlayers = 1;
+            useKeyboard = true;
+            return true;
         }
 
         protected virtual bool addFirstPlayerXBox()

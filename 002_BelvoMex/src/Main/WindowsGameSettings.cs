@@ -3,9 +3,7 @@ using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using BelvoMex.XD_Itemizer2D;
 using BelvoMex.XD_Storage;
-using BelvoMex.XD_TextDisplay2D;
 using BelvoMex.XD_Drawable2D;
 
 namespace BelvoMex

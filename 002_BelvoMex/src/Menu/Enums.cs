@@ -6,14 +6,19 @@ namespace BelvoMex.Menu
         gainfocus = 2,
         losefocus = 3,
         selected = 4,
-        notselected = 5
+        notselected = 5,
+        // other spellings of slots 2..5
+        activated = gainfocus, deselected = losefocus, chosen = selected, deactivated = notselected,
+        RIGHT = gainfocus, RETURNING_FROM_DIFFERENT_MENU = losefocus, RETURNING_FROM_SUBSCREEN = selected, ENTERING_SUBSCREEN = notselected,
+        PopUpNoirFromBottom = gainfocus, MoveNoirToLeft = losefocus, MoveNoirToBottom = selected, MoveNoirToToRightBottom = notselected
     }
 
     public enum MenuOriginX
     {
         left,
         center,
-        right
+        right,
+        LEFT = left
     }
 
     public enum MenuOriginY
@@ -33,13 +38,15 @@ namespace BelvoMex.Menu
     {
         none,
         selectedInCenter,
-        screenBoundary
+        screenBoundary,
+        VERT = screenBoundary
     }
 
     public enum MenuSpacing
     {
         absolute,
         staticSpaced,
-        dynamicSpaced
+        dynamicSpaced,
+        absoluteSpaced = absolute
     }
 }

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_TextDisplay2D;
 
 namespace BelvoMex
 {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_GUI2D.Basic;
 
 namespace BelvoMex
 {

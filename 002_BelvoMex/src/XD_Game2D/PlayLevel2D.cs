@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using DeusXMachina_Runner;
-using BelvoMex.XD_TextDisplay2D;
 using BelvoMex.XD_Particles2D;
 
 namespace BelvoMex.XD_Game2D

@@ -2,12 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BelvoMex.XD_Drawable2D;
 using BelvoMex.XD_Game2D;
-using BelvoMex.XD_Game2D.Levels;
-using BelvoMex.XD_GUI2D;
-using BelvoMex.XD_GUI2D.Basic;
-using BelvoMex.XD_Tiling2D;
-using BelvoMex.XD_Input;
-using BelvoMex.XD_Physics2D;
 using BelvoMex.XD_TopDown2D;
 
 namespace BelvoMex.XD_TopDown2D

@@ -10,7 +10,6 @@ using Microsoft.Xna.Framework.Storage;
 using BelvoMex;
 using BelvoMex.Menu;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_Visualization;
 using BelvoMex.XD_Game2D;
 
 namespace HostileHustle

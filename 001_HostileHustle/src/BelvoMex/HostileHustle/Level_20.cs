@@ -13,11 +13,8 @@ using BelvoMex.Menu;
 using BelvoMex.XD_Game2D;
 using BelvoMex.XD_Platformer2D;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_Visualization;
 using HostileHustle.Visualizations;
-using BelvoMex.XD_Particle2D;
-using BelvoMex.XD_Camera2D;
-using BelvoMex.XD_Collision;
+using BelvoMex.XD_Particles2D;
 
 
 namespace HostileHustle

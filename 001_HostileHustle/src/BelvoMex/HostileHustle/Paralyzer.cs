@@ -12,9 +12,7 @@ using BelvoMex.XD_Game2D;
 using BelvoMex.Menu;
 using BelvoMex.XD_Drawable2D;
 using BelvoMex.XD_Platformer2D;
-using BelvoMex.XD_Visualization;
-using BelvoMex.XD_Particle2D;
-using BelvoMex.XD_Collision;
+using BelvoMex.XD_Particles2D;
 
 namespace HostileHustle
 {

@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework.Storage;
 using BelvoMex;
 using BelvoMex.Menu;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_Visualization;
 
 
 namespace HostileHustle

@@ -14,7 +14,6 @@ using BelvoMex.XD_Drawable2D;
 using BelvoMex.XD_Game2D;
 using BelvoMex.XD_Particles2D;
 using BelvoMex.XD_Platformer2D;
-using BelvoMex.XD_Platformer2D.JSON;
 using BelvoMex.XD_Storage;
 using HostileHustle.Visualizations;
 

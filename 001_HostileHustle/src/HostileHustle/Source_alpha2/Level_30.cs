@@ -4,9 +4,6 @@ using BelvoMex;
 using BelvoMex.XD_Game2D;
 using BelvoMex.XD_Platformer2D;
 using BelvoMex.XD_Particles2D;
-using BelvoMex.XD_Collision2D;
-using BelvoMex.XD_Collision;
-using BelvoMex.XD_Audio;
 
 namespace HostileHustle
 {

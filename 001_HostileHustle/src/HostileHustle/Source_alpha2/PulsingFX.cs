@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using BelvoMex;
 using BelvoMex.XD_Game2D;
-using BelvoMex.XD_Collision2D;
-using BelvoMex.XD_Collision;
 using BelvoMex.XD_Particles2D;
 using BelvoMex.XD_Platformer2D;
 

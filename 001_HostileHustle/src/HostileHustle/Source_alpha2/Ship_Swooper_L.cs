@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using BelvoMex;
 using BelvoMex.XD_Game2D;
-using BelvoMex.XD_Collision2D;
-using BelvoMex.XD_Cameras2D;
 
 
 namespace HostileHustle

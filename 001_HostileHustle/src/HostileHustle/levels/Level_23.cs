@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using BelvoMex.XD_Platformer2D;
 using BelvoMex.XD_Game2D;
-using BelvoMex.XD_DataStructs;
 using BelvoMex;
 
 namespace HostileHustle

@@ -5,7 +5,6 @@ using BelvoMex;
 using BelvoMex.XD_Game2D;
 
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_2D_Shapes;
 
 
 namespace HostileHustle

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using BelvoMex;
 using BelvoMex.XD_Game2D;
 using BelvoMex.XD_Platformer2D;
-using BelvoMex.XD_Collision2D;
 using HostileHustle.Visualizations;
 
 namespace HostileHustle.Visualizations

@@ -32,8 +32,8 @@ namespace HostileHustle
             popupString[0][4] = "";
             popupString[0][5] = "";
             popupString[0][6] = "Press " + buttText + " to jump up and start level!";
-            PlatElsNoTriggers(plat10obj, -5, -5, 5, -5, 15, -5, 25, -5);
-            PlatElsNoTriggers(plat10obj, -5, 0, 5, 0, 15, 0, 25, 0);
+            PlatElsNoTriggers(plat10obj, new int[] { -5, -5, 5, -5, 15, -5, 25, -5 });
+            PlatElsNoTriggers(plat10obj, new int[] { -5, 0, 5, 0, 15, 0, 25, 0 });
 
             processLevelString("                +          +  | 2,00 2,00");
             processLevelString("               +++        +++ | 2,00 2,00 2,00 2,00 2,00 2,00");

@@ -14,7 +14,7 @@ namespace HostileHustle
             : base(game)
         {
             enemyArmada.Add(new Armada_Patrollers(calnoNor, 0, 1, 500, cam, gridSize, shipGridSize, CalnoNorGame.player[0].diff, calnoNor.rn, 0));
-            PlatElsNoTriggers(plat10obj, -5, 0, 5, -1, 15, -1, 25, 0);
+            PlatElsNoTriggers(plat10obj, new int[] { -5, 0, 5, -1, 15, -1, 25, 0 });
             processLevelString("                          =----=---| none none");
             processLevelString("                              |");
             processLevelString("                              |");

@@ -95,10 +95,10 @@ namespace BelvoMex.XD_Platformer2D
                     {
                         if (eli.Collided(this))
                         {
-                            if (eli.colResult != CollResAns.all && retval < 1) retval = i;
-                            if (eli.collisionType != CollTypes.nothing)
+                            if (eli.colResult != 0 && retval < 1) retval = i;
+                            if (eli.collisionType != CollisionType2D.none)
                             {
-                                if ((eli.collisionAffects != CollAffects.notPlayer) || (this is PlatformerPlayer))
+                                if ((eli.collisionAffects != CollisionAffects.nonPlayerOnly) || (this is PlatformerPlayer))
                                 {
                                     if (dropSpeed > 0)
                                     {

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using BelvoMex;
 using BelvoMex.XD_Drawable2D;
-using BelvoMex.XD_Visualization;
 
 namespace HostileHustle.Visualizations
 {

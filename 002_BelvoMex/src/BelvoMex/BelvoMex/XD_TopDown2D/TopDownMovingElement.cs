@@ -31,7 +31,7 @@ namespace BelvoMex.XD_TopDown2D
                 if (this.Collided(el[i]))
                 {
                     if (ret == -1) ret = i;
-                    if (el[i].collisionType != CollisionType.collectable)
+                    if (el[i].collisionType != CollisionType2D.none)
                     {
                         if (Math.Abs(this.moveSpeed.X) >= Math.Abs(this.moveSpeed.Y) &&
                             !el[i].Collided(new Vector2(this.pos.X, this.oldpos.Y), this))

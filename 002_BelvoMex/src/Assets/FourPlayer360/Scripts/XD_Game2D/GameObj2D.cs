@@ -10,6 +10,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 using BelvoMex.XD_Particles2D;
+using BelvoMex.XD_Drawable2D;
 
 namespace BelvoMex.XD_Game2D
 {

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using BelvoMex.XD_Game2D;
 using BelvoMex.XD_Platformer2D;
-using HostileHustle.Enemies;
 using HostileHustle.Visualizations;
 
 namespace HostileHustle

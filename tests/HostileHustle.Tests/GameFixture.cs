@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using BelvoMex;
+using HostileHustle;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace HostileHustle.Tests
+{
+    // One real game for the whole run (MonoGame keeps one window), started as Program.Main does,
+    // with storage pointed at a temp folder.
+    public class GameFixture : IDisposable
+    {
+        public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "hh-tests-" + Environment.ProcessId);
+        public VELLARIXGame Game;
+
+        public GameFixture()
+        {
+            Environment.SetEnvironmentVariable("HOSTILEHUSTLE_SAVE_DIR", SaveDir);
+            Environment.SetEnvironmentVariable("HOSTILEHUSTLE_GAMERTAG", "Tester");
+            CalnoNorGame.windowsGameSettings = new WindowsGameSettings();
+            Game = new VELLARIXGame(false, new Vector2(1280, 1280 * 0.6666666f), new Vector2(1280, 1280 * 0.6666666f), new Vector2(1280, 720), false);
+            Game.IsFixedTimeStep = false;
+            Game.RunOneFrame();
+        }
+
+        public void Frames(int n)
+        {
+            for (int i = 0; i < n; i++) Game.Tick();
+        }
+
+        public void Dispose()
+        {
+            Game.Dispose();
+            if (Directory.Exists(SaveDir)) Directory.Delete(SaveDir, true);
+        }
+    }
+
+    [CollectionDefinition("game")]
+    public class GameCollection : ICollectionFixture<GameFixture> { }
+
+    // Scripted input for player 1: a Gpad whose state a test sets.
+    public class ScriptedGpad : Gpad
+    {
+        public GpadState State = new GpadState();
+        public ScriptedGpad(CalnoNorGame game) : base(game, PlayerIndex.One, true) { }
+        public override GpadState GetState() { return State; }
+    }
+}
