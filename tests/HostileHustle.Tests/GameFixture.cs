@@ -5,9 +5,11 @@ using HostileHustle;
 using Microsoft.Xna.Framework;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace HostileHustle.Tests
 {
-    // One real game for the whole run (MonoGame keeps one window), started as Program.Main does,
+    // A real game per test class (IClassFixture<GameFixture>), started as Program.Main does,
     // with storage pointed at a temp folder.
     public class GameFixture : IDisposable
     {
@@ -36,8 +38,6 @@ namespace HostileHustle.Tests
         }
     }
 
-    [CollectionDefinition("game")]
-    public class GameCollection : ICollectionFixture<GameFixture> { }
 
     // Scripted input for player 1: a Gpad whose state a test sets.
     public class ScriptedGpad : Gpad

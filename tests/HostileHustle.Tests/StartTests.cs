@@ -3,8 +3,7 @@ using Xunit;
 
 namespace HostileHustle.Tests
 {
-    [Collection("game")]
-    public class StartTests
+    public class StartTests : IClassFixture<GameFixture>
     {
         readonly GameFixture f;
         public StartTests(GameFixture f) { this.f = f; }
