@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Reflection;
 using BelvoMex;
 using HostileHustle;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,6 +31,20 @@ namespace HostileHustle.Tests
         public void Frames(int n)
         {
             for (int i = 0; i < n; i++) Game.Tick();
+        }
+
+        // Sets the keys held down, as SDL's key events would (the keyboard pad reads them).
+        public static void Keys(params Keys[] keys)
+        {
+            var held = (System.Collections.Generic.List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            held.Clear();
+            held.AddRange(keys);
+        }
+
+        // Holds a key for some frames, then releases it for some frames.
+        public void Tap(Keys key, int held = 3, int after = 3)
+        {
+            Keys(key); Frames(held); Keys(); Frames(after);
         }
 
         public void Dispose()

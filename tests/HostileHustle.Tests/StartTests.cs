@@ -1,4 +1,6 @@
+using System.Linq;
 using BelvoMex;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace HostileHustle.Tests
@@ -8,13 +10,33 @@ namespace HostileHustle.Tests
         readonly GameFixture f;
         public StartTests(GameFixture f) { this.f = f; }
 
+        T Scene<T>() { return f.Game.Components.OfType<T>().FirstOrDefault(); }
+
         [Fact]
-        public void StartsOnTheLogoScreenAt1280x720()
+        public void SelectTakesTheKeyboardPlayerFromLogoThroughTitleIntroAndLoadingScreenToTheMenus()
         {
             f.Frames(3);
             Assert.Equal(1280, f.Game.GraphicsDevice.PresentationParameters.BackBufferWidth);
             Assert.Equal(720, f.Game.GraphicsDevice.PresentationParameters.BackBufferHeight);
-            Assert.Contains(f.Game.Components, c => c is LogoScreen);
+            Assert.NotNull(Scene<LogoScreen>());
+
+            f.Tap(Keys.Enter);
+            Assert.NotNull(Scene<TitleScreen>());
+            f.Frames(40);
+            f.Tap(Keys.Enter);
+            Assert.NotNull(Scene<Intro>());
+            Assert.True(f.Game.useKeyboard);
+            Assert.IsType<KeyboardGpad>(CalnoNorGame.player[0].gpad);
+
+            f.Frames(40);
+            f.Tap(Keys.Enter);
+            LoadScreen load = Scene<LoadScreen>();
+            Assert.NotNull(load);
+            f.Frames(400); // preloads every built file under Content, one a frame
+            Assert.Same(load, Scene<LoadScreen>());
+            f.Tap(Keys.Space, 3, 60);
+            Assert.Null(Scene<LoadScreen>());
+            Assert.NotNull(Scene<MenuScreens>());
         }
     }
 }
