@@ -81,6 +81,7 @@ namespace HostileHustle
                 }
             }
 
+            if (!highScoreList.isLoaded) { StorageHandler.LoadGameData("HHGameData", "HighScores", highScoreList); }
             if (!savablePlayerSettings.isLoaded) { loadPlayerSettings(); }
             
             // Monitor when game screens are exited to determine next action to take
