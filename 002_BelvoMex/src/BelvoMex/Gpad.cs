@@ -355,6 +355,7 @@ namespace BelvoMex
                     }
                     else
                     {
+                        startTouching = true;
                         if (check_tl.Position.X < startPos.X - 50)
                             retval.ThumbStickLeft.X = -1;
                         else if (check_tl.Position.X > startPos.X + 50)

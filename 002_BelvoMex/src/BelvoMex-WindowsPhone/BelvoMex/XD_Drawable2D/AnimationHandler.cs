@@ -38,7 +38,7 @@ namespace BelvoMex.XD_Drawable2D
             animCurrentRep = 0;
             animFramesSkipped = 0;
 
-            animFrame = Vector2.Zero;
+            animFrame = startFrame;
 
             currentAnimationFrameSet = 0;
             animationFrameSet = new List<AnimationFrameSet>();
