@@ -121,6 +121,11 @@ namespace HostileHustle
 
                                 Exit();
                             }
+                            else if (levelp.levelExitType == LevelExitType.RestartLevel)
+                            {
+                                CalnoNorGame.player[0].Reset();
+                                level.Dispose();
+                            }
                             else if (levelp.levelExitType == LevelExitType.BossBeaten)
                             {
                                 UpdateUnlockedLevels(levelNum);

@@ -23,6 +23,7 @@ namespace HostileHustle.Tests
             Environment.SetEnvironmentVariable("HOSTILEHUSTLE_SAVE_DIR", SaveDir);
             Environment.SetEnvironmentVariable("HOSTILEHUSTLE_GAMERTAG", "Tester");
             CalnoNorGame.windowsGameSettings = new WindowsGameSettings();
+            CalnoNorGame.gameFonts = 0; // static: a second game in the process loads its font afresh
             Game = new VELLARIXGame(false, new Vector2(1280, 1280 * 0.6666666f), new Vector2(1280, 1280 * 0.6666666f), new Vector2(1280, 720), false);
             Game.IsFixedTimeStep = false;
             Game.RunOneFrame();

@@ -26,6 +26,8 @@ namespace BelvoMex
 		public static void InitAudioHandler()
 		{
 			AudioHandler.soundEnabled = true;
+			AudioHandler.musicVolume = 1f;
+			AudioHandler.defaultVolume = 1f;
 			try
 			{
 				AudioHandler.audioEngine = new AudioEngine("Content\\gameSounds.xgs");

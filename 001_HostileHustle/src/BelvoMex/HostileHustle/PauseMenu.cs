@@ -53,6 +53,18 @@ namespace HostileHustle
                 MenuEl(game, "continue");
             }
 
+            if (restart_option)
+            {
+                Obj("PauseScreen\\RestartLevelButton", 1, 15, 1, 1);
+                MenuEl(game, "restart");
+            }
+
+            if (options_option)
+            {
+                Obj("PauseScreen\\OptionsButton", 1, 15, 1, 1);
+                MenuEl(game, "options");
+            }
+
             Obj("PauseScreen\\EndPostButton", 1, 15, 1, 1);
             MenuEl(game, "quitgame");
 

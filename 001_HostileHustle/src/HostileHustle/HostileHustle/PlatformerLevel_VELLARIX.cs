@@ -456,7 +456,7 @@ namespace HostileHustle
                     bool showSaveOption = (gameSlotNum >= 0) && !CalnoNorGame.player[0].saveGameDisabled;
                     bool showContinueOption = (showSaveOption) && !(this is Level_05);
 
-                    pauseMenu = new PauseMenu(calnoNor, true, showSaveOption, true, showContinueOption);
+                    pauseMenu = new PauseMenu(calnoNor, true, true, true, showContinueOption);
                 }
             }
             base.CheckForPause();
@@ -882,6 +882,11 @@ namespace HostileHustle
                 {
                     paused = false;
                     player_el.jumpButtonReleased = false;
+                }
+                else if (pauseGameSelection == "options")
+                {
+                    optionsMenu = new OptionsMenu(calnoNor, CalnoNorGame.player[0]);
+                    optionsMenuUp = true;
                 }
                 else if (pauseGameSelection == "restart")
                 {

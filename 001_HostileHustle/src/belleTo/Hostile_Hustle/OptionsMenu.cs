@@ -46,8 +46,8 @@ namespace HostileHustle
             menuElement[0].menuSlider.setValueAbsolute(AudioHandler.musicVolume);
             menuElement[1].menuCheckBox.setValue(AudioHandler.defaultDisabled == false);
             menuElement[1].menuSlider.setValueAbsolute(AudioHandler.defaultVolume);
-            menuElement[2].menuCheckBox.setValue(CalnoNorGame.player[0].gpad.rumbleDisabled == false);
-            menuElement[3].menuCheckBox.setValue(VELLARIXGame.savablePlayerSettings.tipsDisabled == false);
+            menuElement[2].menuCheckBox.setValue(VELLARIXGame.savablePlayerSettings.tipsDisabled == false);
+            menuElement[3].menuCheckBox.setValue(VELLARIXGame.savablePlayerSettings.visualizationsDisabled == false);
 
             snd_menuClick = AudioHandler.SetGameSound("menu");
             snd_menuSelect = AudioHandler.SetGameSound("menuselect");
@@ -63,10 +63,10 @@ namespace HostileHustle
             float fxVolume = menuElement[1].menuSlider.getValue(out fxVolumeNew);
             if (musicNew || musicVolumeNew || fxNew || fxVolumeNew) { AudioHandler.SetVolumeToUserLevels(musicChange == false, fxChange == false, musicVolume, fxVolume); }
 
-            bool newData; bool rumbleChange = menuElement[2].menuCheckBox.getValue(out newData);
-            if (newData) { (CalnoNorGame.player[0]).gpad.rumbleDisabled = (rumbleChange == false); }
-            bool tipsChange = menuElement[3].menuCheckBox.getValue(out newData);
-            VELLARIXGame.savablePlayerSettings.tipsDisabled = (tipsChange == false);
+            bool newData; bool tipsChange = menuElement[2].menuCheckBox.getValue(out newData);
+            if (newData) { VELLARIXGame.savablePlayerSettings.tipsDisabled = (tipsChange == false); }
+            bool visualizationsChange = menuElement[3].menuCheckBox.getValue(out newData);
+            VELLARIXGame.savablePlayerSettings.visualizationsDisabled = (visualizationsChange == false);
 
             return base.Update(gameTime);
         }
