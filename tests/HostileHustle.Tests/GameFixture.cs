@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using BelvoMex;
 using HostileHustle;
@@ -32,6 +33,18 @@ namespace HostileHustle.Tests
         public void Frames(int n)
         {
             for (int i = 0; i < n; i++) Game.Tick();
+        }
+
+        // Starts a level as VELLARIXGame does when a level door is taken in the level select.
+        public PlayGame StartLevel(int levelNum)
+        {
+            foreach (var scene in Game.Components.OfType<Scene2D>().ToList()) Game.Components.Remove(scene);
+            var playGame = new PlayGame(Game, false, -1, levelNum);
+            foreach (var name in new[] { "playGame", "activeScene" })
+                typeof(VELLARIXGame).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Game, playGame);
+            playGame.Show();
+            Game.Components.Add(playGame);
+            return playGame;
         }
 
         // Sets the keys held down, as SDL's key events would (the keyboard pad reads them).

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using BelvoMex;
 using BelvoMex.XD_Storage;
 using HostileHustle.Visualizations;
@@ -27,16 +26,9 @@ namespace HostileHustle.Tests
             StorageHandler.storageDeviceEnabled = true; // as the game sets it after the loading screen
         }
 
-        // Starts a level as VELLARIXGame does when a level door is taken in the level select.
         PlayGame Play(int levelNum)
         {
-            foreach (var scene in f.Game.Components.OfType<Scene2D>().ToList())
-                f.Game.Components.Remove(scene);
-            var playGame = new PlayGame(f.Game, false, -1, levelNum);
-            typeof(VELLARIXGame).GetField("playGame", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Game, playGame);
-            typeof(VELLARIXGame).GetField("activeScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Game, playGame);
-            playGame.Show();
-            f.Game.Components.Add(playGame);
+            var playGame = f.StartLevel(levelNum);
             pad.State = new GpadState();
             Run(60, () => playGame.levelp != null && !playGame.levelp.stillCatchingUp); // built and faded in
             return playGame;

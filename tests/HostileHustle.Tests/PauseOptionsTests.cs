@@ -16,13 +16,8 @@ namespace HostileHustle.Tests
         // Level 1 started the way VELLARIXGame starts it after level select, played with the scripted pad.
         PlayGame StartLevel1()
         {
-            foreach (var scene in f.Game.Components.OfType<Scene2D>().ToList()) f.Game.Components.Remove(scene);
             CalnoNorGame.player[0] = new Player(f.Game) { active = true, gpad = pad };
-            var playGame = new PlayGame(f.Game, false, -1, 1);
-            foreach (var name in new[] { "playGame", "activeScene" })
-                typeof(VELLARIXGame).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Game, playGame);
-            playGame.Show();
-            f.Game.Components.Add(playGame);
+            var playGame = f.StartLevel(1);
             Until(() => playGame.levelp != null && !playGame.levelp.stillCatchingUp);
             return playGame;
         }
