@@ -28,7 +28,7 @@ namespace BelvoMex
         // other spellings used by the levels: pass-through objects are none, solid ones square
         NONE = none, None = none, ignore = none, noCollision = none, temporarily_disabled = none,
         ButtonTakesSpace = none, SoftNoDamage = none, noCollisionButNoTouch = none, triggerOnce = none,
-        NotOnCollision = none, Solid = none, Soft = square
+        NotOnCollision = none, Solid = square, Soft = square
     }
 
     public enum ControlType

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using BelvoMex;
+using BelvoMex.Panels;
 using BelvoMex.SlideShow;
 using BelvoMex.XD_Drawable2D;
 using BelvoMex.XD_Game2D;
@@ -99,6 +100,49 @@ namespace HostileHustle.Tests
             pe.Update(new Vector2(100, 100)); pe.Update(new Vector2(100, 100));
             Drawn(() => pe.Draw(f.Game.spriteBatch, new Vector2(100, 100), Vector2.Zero));
             Assert.True(pe.destroyed);
+        }
+
+        [Fact]
+        public void PanelEndsAResizeAtItsTargetAndAHueIsDrawnAtFullOpacity()
+        {
+            var panel = new Panel(new Texture2D(f.Game.GraphicsDevice, 64, 64), 0, 0, 1);
+            panel.ResizeAt(0, -150, 20, 750, 450, 1);
+            for (int i = 0; i < 90; i++) panel.Update();
+            Assert.Equal(new Vector2(-150, 20), new Vector2(panel.x, panel.y));
+
+            var d = new Drawable2D(new Texture2D(f.Game.GraphicsDevice, 8, 8));
+            d.SetHue(new Color(100, 50, 0));
+            Assert.Equal(new Color(100, 50, 0), d.color);
+        }
+
+        static Particle2DBasic Particle(Texture2D tex, float fadeOut, float speed, float direction, float acceleration, float terminalSpeed, Vector2 minSize, Vector2 maxSize, Random rn)
+        {
+            return new Particle2DBasic(null, tex, Vector2.One, Vector2.Zero, false, 0, 0, 0, 0, 0, 0, fadeOut, fadeOut, true,
+                speed, speed, terminalSpeed, direction, direction, acceleration, acceleration, false, 0, 0, 1, 1,
+                Vector2.Zero, minSize, maxSize, true, false, false, 0, rn);
+        }
+
+        [Fact]
+        public void ParticleSpawnsInsideItsEmitterKeepsItsCourseAtTerminalSpeedAndGoesWhenFadedOut()
+        {
+            var tex = new Texture2D(f.Game.GraphicsDevice, 8, 8);
+            var rn = new Random(1);
+            for (int i = 0; i < 20; i++)
+            {
+                Vector2 at = Particle(tex, 0, 0, 0, 0, 0, new Vector2(40, 40), new Vector2(50, 50), rn).pos;
+                Assert.InRange(at.X, 40, 50); Assert.InRange(at.Y, 40, 50);
+            }
+
+            var p = Particle(tex, 0, 1, 45, 2, 3, Vector2.Zero, Vector2.One, rn);
+            for (int i = 0; i < 4; i++) p.Update();
+            Vector2 before = p.pos; p.Update();
+            Vector2 step = p.pos - before;
+            Assert.Equal(3, step.Length(), 3);
+            Assert.Equal(step.X, -step.Y, 3);
+
+            var fading = Particle(tex, 0.5f, 0, 0, 0, 0, Vector2.Zero, Vector2.One, rn);
+            for (int i = 0; i < 3; i++) fading.Update();
+            Assert.True(fading.destroyed);
         }
 
         [Fact]

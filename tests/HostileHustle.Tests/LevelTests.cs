@@ -79,6 +79,27 @@ namespace HostileHustle.Tests
         }
 
         [Fact]
+        public void AShipHitHurtsThePlayerOnTheHardcoreDifficulties()
+        {
+            CalnoNorGame.player[0].diff = 3;
+            CalnoNorGame.player[0].health = CalnoNorGame.player[0].healthCap = 100; // as the main menu sets them
+            try
+            {
+                var level = Play(1).levelp;
+                EnemyArmada armada = level.enemyArmada[0];
+                armada.Show(level.cam);
+                Run(1);
+                for (int i = 0; i < 30 && CalnoNorGame.player[0].health == 100; i++)
+                {
+                    level.player_el.pos = armada.enemyShip.First(s => s.Enabled).pos + armada.pos;
+                    Run(1);
+                }
+                Assert.True(CalnoNorGame.player[0].health < 100);
+            }
+            finally { CalnoNorGame.player[0].diff = 0; }
+        }
+
+        [Fact]
         public void LevelExitSavesProgressAndHighScoreThenTrialReturnsToLevelSelect()
         {
             var playGame = Play(5);

@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Reflection;
 using BelvoMex;
+using BelvoMex.Menu;
+using BelvoMex.XD_Game2D;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -106,6 +109,18 @@ namespace HostileHustle.Tests
             Until(() => !level.paused && level.accomplishmentsMenu == null);
             AudioHandler.SetVolumeToUserLevels(false, false, 1f, 1f);
             settings.tipsDisabled = settings.visualizationsDisabled = false;
+        }
+
+        [Fact]
+        public void SliderWithAMinimumKeepsItsValueAndThumbInsideItsRange()
+        {
+            var menu = new OptionsMenu(f.Game, CalnoNorGame.player[0]);
+            menu.AddSlider(f.Game, new GameObj2D(f.Game, "OptionsMenu\\Slider"), 10, 20, new Vector2(82, 55), new Vector2(294, 55));
+            MenuElement element = menu.menuElement[menu.menuElement.Count - 1];
+            bool changed;
+            element.menuSlider.setValuePercent(0.5f);
+            Assert.Equal(15, element.menuSlider.getValue(out changed));
+            Assert.Equal(new Vector2(188, 55), element.slaveOffset[element.slaveOffset.Count - 1]);
         }
     }
 }

@@ -72,16 +72,40 @@ namespace HostileHustle.Tests
             PlatformerWorldElement questionMark = els.First(e => e.colResult == 50);
             PlatformerWorldElement platform = els.First(e => e.collisionType == CollisionType2D.square && e.colResult == 0 && e != level.player_el);
             PlatformerPlayer p = level.player_el;
+            Level_05 level5 = new Level_05(f.Game, 0);
+            PlatformerWorldElement solidQuestionMark = level5.el.Take(level5.els).First(e => e.colResult == 50);
 
-            foreach (PlatformerWorldElement target in new[] { questionMark, platform })
+            foreach (PlatformerWorldElement target in new[] { questionMark, platform, solidQuestionMark })
             {
                 p.landed = false;
                 p.oldpos = new Vector2(target.pos.X, target.pos.Y - p.gameObj2D.size.Y - 1);
                 p.pos = p.oldpos + new Vector2(0, 8);
                 p.dropSpeed = 8;
                 p.RockTheGravity(new[] { target }, 1);
-                Assert.Equal(target == platform, p.landed);
+                Assert.Equal(target != questionMark, p.landed);
             }
+        }
+
+        [Fact]
+        public void PlatElsNoTriggersPlacesAnElementAtEachCoordinatePair()
+        {
+            JoinKeyboardPlayer();
+            Level_01 level = new Level_01(f.Game, 0);
+            level.PlatElsNoTriggers(new PlatformerWorldElement(f.Game, level.obj[0]), new[] { 1, 2, 3, 4 });
+            PlatformerWorldElement first = level.el[level.els - 2], second = level.el[level.els - 1];
+            Assert.NotSame(first, second);
+            Assert.NotEqual(first.pos, second.pos);
+        }
+
+        [Fact]
+        public void KeyMapLoadsFromAnOlderSettingsFileAndKeepsTheDefaultsItLacks()
+        {
+            WindowsGameSettings settings = new WindowsGameSettings();
+            string file = "0\n" + string.Join("\n", settings.mappedKey.Select((k, i) => i == 14 ? "X" : k.ToString())) + "\n";
+            settings.Load(new System.IO.StreamReader(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(file))));
+            Assert.Equal(Keys.X, settings.mappedKey[14]);
+            Assert.Equal(1280, settings.devX);
+            Assert.Equal(853.33333f, settings.texY);
         }
 
         [Fact]

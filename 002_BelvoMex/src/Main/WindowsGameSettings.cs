@@ -69,7 +69,7 @@ namespace BelvoMex
 		
 		public override void Load( StreamReader file )
 		{
-			StorageHandler.ReadInt( file );
+			fileVersion = StorageHandler.ReadInt( file );
 			int totalNumOfMapped = 27;
 			for( int i=0; i < totalNumOfMapped; i++ )
 			{

@@ -96,6 +96,7 @@ namespace BelvoMex.XD_Particles2D {
             this.gravity = gravity;
             this.reversedMotion = reversed;
             this.destroyWhenStopped = destroyWhenStopped;
+            this.destroyWhenFaded = destroyWhenFaded;
             this.isOrbiting = rotateAroundCenter;
             this.orbitSpeed = toRadians(rotateAroundCenterSpeed);
 
@@ -113,8 +114,8 @@ namespace BelvoMex.XD_Particles2D {
                     pos) +
                     this.emitterOffset +
                     new Vector2(
-                        rn.Next((int)(maxEmitterSize.X - minEmitterSize.X + minEmitterSize.X)), 
-                        rn.Next((int)(maxEmitterSize.Y - minEmitterSize.Y + minEmitterSize.Y)));
+                        rn.Next((int)(maxEmitterSize.X - minEmitterSize.X)) + minEmitterSize.X, 
+                        rn.Next((int)(maxEmitterSize.Y - minEmitterSize.Y)) + minEmitterSize.Y);
             } else {
                 int minCenter = (minEmitterSize.X > minEmitterSize.Y ? (int)minEmitterSize.X : (int)minEmitterSize.Y);
                 int maxCenter = (maxEmitterSize.X > maxEmitterSize.Y ? (int)maxEmitterSize.X : (int)maxEmitterSize.Y);
@@ -140,7 +141,6 @@ namespace BelvoMex.XD_Particles2D {
                 isFadingIn = true;
                 fadeIn = true;
                 alpha = 0f;
-                this.destroyWhenFaded = destroyWhenFaded;
                 fadeInSpeed = (float)((rn.NextDouble() * (maxFadeInSpeed - minFadeInSpeed)) + minFadeInSpeed);
             }
             if (minFadeOutSpeed > 0f) {
@@ -199,8 +199,8 @@ namespace BelvoMex.XD_Particles2D {
                 directionVector.X *= acceleration;
                 directionVector.Y *= acceleration;
                 if(speed > terminalSpeed) {
-                    directionVector.X = (Math.Sign(directionVector.X) * terminalSpeed);
-                    directionVector.Y = (Math.Sign(directionVector.Y) * terminalSpeed);
+                    directionVector.X = (directionVector.X / speed * terminalSpeed);
+                    directionVector.Y = (directionVector.Y / speed * terminalSpeed);
                     accelerating = false;
                 }
                 if (speed < 0.1f && destroyWhenStopped) {

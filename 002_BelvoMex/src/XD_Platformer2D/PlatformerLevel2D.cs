@@ -146,7 +146,7 @@ namespace BelvoMex.XD_Platformer2D
 		{
 			for( Int32 i=0; i < loc.Length; i+=2 )
 			{
-				PlatEl( pwe, loc[i], loc[i+1] );
+				PlatEl( new PlatformerWorldElement( calnoNor, pwe.gameObj2D ), loc[i], loc[i+1] );
 			}
 		}
 

@@ -411,9 +411,9 @@ namespace HostileHustle
             //game spesific stuff here: damageto player, hitoficeship damage, player fire power, score mults, stuff like that
             switch (CalnoNorGame.player[0].diff)
             {
-                case 0: shipHitDamage = 10; bombHitDamage = 5; platformerEnemyHitDamage = 3; break;
-                case 1: shipHitDamage = 15; bombHitDamage = 10; platformerEnemyHitDamage = 5; break;
-                case 2: shipHitDamage = 30; bombHitDamage = 20; platformerEnemyHitDamage = 10; break;
+                case 0: case 3: shipHitDamage = 10; bombHitDamage = 5; platformerEnemyHitDamage = 3; break;
+                case 1: case 4: shipHitDamage = 15; bombHitDamage = 10; platformerEnemyHitDamage = 5; break;
+                case 2: case 5: shipHitDamage = 30; bombHitDamage = 20; platformerEnemyHitDamage = 10; break;
             }
 
             //load up sounds

@@ -55,13 +55,13 @@ namespace BelvoMex.Menu
         public void setValueAbsolute(float value)
         {
             this.value = value;
-            this.masterElement.slaveOffset[this.slaveOffsetIndex] = this.posMinOffset + new Vector2(this.displayMult.X * value, this.displayMult.Y * value);
+            this.masterElement.slaveOffset[this.slaveOffsetIndex] = this.posMinOffset + new Vector2(this.displayMult.X * (value - this.minValue), this.displayMult.Y * (value - this.minValue));
             this.hasChanged = true;
         }
 
         public void setValuePercent(float valuePercent)
         {
-            this.setValueAbsolute(valuePercent * this.valueRange);
+            this.setValueAbsolute(valuePercent * this.valueRange + this.minValue);
         }
 
         public void increaseValue()

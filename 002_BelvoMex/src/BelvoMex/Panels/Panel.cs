@@ -433,6 +433,7 @@ namespace BelvoMex.Panels
                             resizeAmount.Y = getDifference(height, panelAction[i].newH, panelAction[i].timeInFrames);
 
                             resizeLastFrame = (int)(frame + panelAction[i].timeInFrames - 1);
+                            newPosition = new Vector2(panelAction[i].newX, panelAction[i].newY);
 
                             moveAmount.X = getDifference(x, panelAction[i].newX, panelAction[i].timeInFrames);
                             moveAmount.Y = getDifference(y, panelAction[i].newY, panelAction[i].timeInFrames);

@@ -66,7 +66,7 @@ namespace BelvoMex.XD_Drawable2D
             regionWidth = 0;
             regionHeight = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
@@ -88,7 +88,7 @@ namespace BelvoMex.XD_Drawable2D
             regionx = 0;
             regiony = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
@@ -109,7 +109,7 @@ namespace BelvoMex.XD_Drawable2D
             regionx = 0;
             regiony = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
@@ -130,7 +130,7 @@ namespace BelvoMex.XD_Drawable2D
             regionx = 0;
             regiony = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
@@ -151,7 +151,7 @@ namespace BelvoMex.XD_Drawable2D
             regionx = 0;
             regiony = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
@@ -172,7 +172,7 @@ namespace BelvoMex.XD_Drawable2D
             regionx = 0;
             regiony = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
@@ -193,7 +193,7 @@ namespace BelvoMex.XD_Drawable2D
             regionx = 0;
             regiony = 0;
             hue = Color.White;
-            alpha = 255;
+            alpha = 1;
             color = Color.White;
             rotation = 0;
             visible = true;
