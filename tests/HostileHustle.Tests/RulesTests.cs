@@ -72,7 +72,7 @@ namespace HostileHustle.Tests
             PlatformerWorldElement questionMark = els.First(e => e.colResult == 50);
             PlatformerWorldElement platform = els.First(e => e.collisionType == CollisionType2D.square && e.colResult == 0 && e != level.player_el);
             PlatformerPlayer p = level.player_el;
-            Level_05 level5 = new Level_05(f.Game, 0);
+            Level_05 level5 = new Level_05(f.Game, 0); // level 5 makes its question mark Solid
             PlatformerWorldElement solidQuestionMark = level5.el.Take(level5.els).First(e => e.colResult == 50);
 
             foreach (PlatformerWorldElement target in new[] { questionMark, platform, solidQuestionMark })
